@@ -67,8 +67,8 @@ public class CH_GameManager : MonoBehaviour
     // Constants
     public bool IsGameMobile()
     {
-        // Returns true unconditionally, so every IsGameMobile check here takes the mobile branch.
-        return true;
+        // The control scheme chosen on the input page, read in Awake.
+        return bIsPlayerPrefsMobile;
     }
 
     // Self explanatory
@@ -288,6 +288,7 @@ public class CH_GameManager : MonoBehaviour
     public void UnpauseGame()
     {
         pauseMenu.enabled = false;
+        optionsMenu.enabled = false;
         Time.timeScale = 1f;
         bIsGamePaused = false;
         Cursor.visible = false;
@@ -355,6 +356,8 @@ public class CH_GameManager : MonoBehaviour
     // Engine functions
     void Awake()
     {
+        // Unset means touch controls.
+        bIsPlayerPrefsMobile = PlayerPrefs.GetInt(PlayerPrefsMobileControls, 1) == 1;
     }
 
     // Use this for initialization

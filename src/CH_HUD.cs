@@ -15,7 +15,7 @@ public class CH_HUD : A_UiBase {
 
 	bool DrawPauseButton()
 	{
-		return false;
+		return GUI.Button(ScaledRect(20, 20, 128, 128), string.Empty, gsPauseButton);
 	}
 
 	void InitDizgis()

@@ -19,7 +19,7 @@ public class CH_IHS_Ad : MonoBehaviour {
 	}
 
 	public static bool WillWeBotherPlayer(CH_GameManager gm) {
-		return false;
+		return gm.bIsConnectedToInternet && PlayerPrefs.GetInt(sPlayerPrefsBotherPlayer, 1) == 1;
 	}
 
 	static void DontBotherPlayerOnceAgain() {

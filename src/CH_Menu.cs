@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityStandardAssets.Characters.FirstPerson;
 using UnityStandardAssets.ImageEffects;
-using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 
 public class CH_Menu : A_UiBase {
@@ -43,7 +41,7 @@ public class CH_Menu : A_UiBase {
     void Start()
     {
 		InitDizgis();
-		noise.enabled = PlayerPrefs.GetInt(optionsMenu.sNoise) == 1;
+		noise.enabled = PlayerPrefs.GetInt(optionsMenu.sNoise, 1) == 1;
     }
 
 	void InitDizgis()
@@ -86,7 +84,7 @@ public class CH_Menu : A_UiBase {
 
 	bool DrawBackButton()
 	{
-		return false;
+		return GUI.Button(ScaledRect(20, 20, 128, 128), string.Empty, gsBackButton);
 	}
 
 	void Update()
@@ -193,6 +191,27 @@ public class CH_Menu : A_UiBase {
 		}
 
 		rButton.y = rButton.y + Y(150);
+		rButton.height = Y(40);
+		gsEmptyButton.fontSize = FontSize(40);
+		if (GUI.Button(rButton, dzgOptions.s, gsEmptyButton))
+		{
+			sr.sprite = sprOldFilm;
+			optionsMenu.enabled = true;
+			ChangePage(Page.OPTIONS);
+		}
+
+		rButton.y = rButton.y + Y(42);
+		if (GUI.Button(rButton, dzgSupport.s, gsEmptyButton))
+		{
+			sr.sprite = sprOldFilm;
+			ChangePage(Page.SUPPORT);
+		}
+
+		rButton.y = rButton.y + Y(42);
+		if (GUI.Button(rButton, dzgQuit.s, gsEmptyButton))
+		{
+			Application.Quit();
+		}
 
 		if (DrawBackButton())
 		{

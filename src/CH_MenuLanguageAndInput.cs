@@ -31,7 +31,7 @@ public class CH_MenuLanguageAndInput : A_UiBase {
 
 	bool DrawBackButton()
 	{
-		return false;
+		return GUI.Button(ScaledRect(20, 20, 128, 128), string.Empty, gsBackButton);
 	}
 
 	void Update()
@@ -81,13 +81,13 @@ public class CH_MenuLanguageAndInput : A_UiBase {
 		if (GUI.Button(r, string.Empty, gsFlagTurkish))
 		{
 			A_Language.SetLanguage(A_Language.Language.TURKISH);
-			SceneManager.LoadScene("Menu");
+			ChangePage(Page.INPUT);
 		}
 		r.x = Screen.width / 2f + distance;
 		if (GUI.Button(r, string.Empty, gsFlagEnglish))
 		{
 			A_Language.SetLanguage(A_Language.Language.ENGLISH);
-			SceneManager.LoadScene("Menu");
+			ChangePage(Page.INPUT);
 		}
 
 		if (DrawBackButton())
