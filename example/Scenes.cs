@@ -103,7 +103,7 @@ public static class Scenes
         gm.mouseLook = mouseLook;
         gm.clowns = new CH_Clown[] { Clown("Clown1", 0f, 5f), Clown("Clown2", -6f, 2f), Clown("Clown3", 6f, 2f) };
         Add<Collider>(At("Wall", 3f, 1f)).radius = 0.8f;
-        gm.keys = new CH_Key[] { Key("1", 5f, -3f), Key("2", -5f, -3f), Key("3", 0f, -6f) };
+        gm.keys = new CH_Key[] { Key("1", 5f, -3f), Key("2", -5f, -3f), Key("3", 2f, -6f) };
         Add<CH_DoorTrigger>(At("Door", 0f, -10f));
         Add<CH_Target>(At("DoorTarget", 0f, -9.5f));
         gm.protagonistMobile = new GameObject("protagonistMobile");

@@ -13,7 +13,8 @@ using Xunit;
 // Starts the example anew with empty preferences and no network, and types commands into it.
 public abstract class GameTest
 {
-    readonly StringWriter output = new StringWriter();
+    // Everything printed since the start
+    protected readonly StringWriter output = new StringWriter();
 
     protected GameTest()
     {
@@ -56,10 +57,15 @@ public abstract class GameTest
         Assert.Equal("Menu", Scene);
     }
 
-    // Play, the five instructions, Play; every clown innocent unless the test says otherwise.
+    // To the menu, then Play, the five instructions, Play; every clown innocent.
     protected CH_GameManager ToGame(bool bEnglish = false, bool bTouch = true)
     {
         ToMenu(bEnglish, bTouch);
+        return Play();
+    }
+
+    protected CH_GameManager Play()
+    {
         Run("click 440 684", "click 1390 988", "click 1390 988", "click 1390 988", "click 1390 988", "click 1730 988", "wait 0.1");
         Assert.Equal("Game", Scene);
         CH_GameManager gm = Find<CH_GameManager>();
