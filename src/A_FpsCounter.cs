@@ -31,7 +31,7 @@ public class A_FpsCounter : MonoBehaviour
     {
         timeleft -= Time.deltaTime;
         // Adds this frame's rate in game time, so with timeScale 0 the average reads 0.
-        accum += Time.timeScale / Time.deltaTime;
+        accum += Time.timeScale / Time.unscaledDeltaTime;
         ++frames;
 
         // Interval ended - update GUI text and start new interval

@@ -165,6 +165,7 @@ namespace UnityEngine
         {
             frame++;
             Time.realtimeSinceStartup += fStep;
+            Time.unscaledDeltaTime = fStep;
             Time.deltaTime = fStep * Time.timeScale;
             Time.time += Time.deltaTime;
             Send(null);

@@ -145,6 +145,7 @@ public class GameTests : GameTest
     {
         ToGame();
         Assert.Contains("\"50.00 FPS 0\"", Run("screen"));
+        Assert.DoesNotContain("NaN", Run(new[] { "key Escape", "wait 0.3", "key Escape" }.Concat(Enumerable.Repeat("screen", 6)).ToArray()));
         CH_GameManager.TakeScreenshot();
         CH_GameManager.TakeScreenshot();
         int[] ids = Regex.Matches(output.ToString(), @"^Screenshot 1920x1080_(\d+)\.png", RegexOptions.Multiline)
