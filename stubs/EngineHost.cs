@@ -184,7 +184,10 @@ namespace UnityEngine
                         {
                             b.invokes.Remove(i);
                         }
-                        i.due += i.repeat;
+                        else
+                        {
+                            i.due += i.repeat;
+                        }
                         Call(b, i.method);
                     }
                 }
