@@ -37,7 +37,7 @@ public class A_UiBase : MonoBehaviour
             return Y(x_for_defaultWidth);
         }
 
-        return (x_for_defaultWidth * Screen.width / DEFAULT_HEIGHT);
+        return (x_for_defaultWidth * Screen.width / DEFAULT_WIDTH);
     }
 
     // Converts the height on default to scale on screen. Always do this to your

@@ -226,16 +226,21 @@ public class CH_GameManager : MonoBehaviour
         // Ray normalises its direction, so the 100 only sets the facing. The ray starts at the
         // player's position.
         bullet = new Ray(player.transform.position, player.transform.TransformDirection(0f, 0f, 100f));
-        // RaycastAll returns every collider within 10000 units in no fixed order, so every clown
-        // on the line is hit, not just the nearest.
+        // RaycastAll returns every collider within 10000 units in no fixed order; sorted nearest
+        // first, the bullet passes the player's own collider and stops at the first other one.
         RaycastHit[] shotObjects =
             Physics.RaycastAll(
                 bullet, 
                 10000f);
+        System.Array.Sort(shotObjects, (a, b) => a.distance.CompareTo(b.distance));
 
         print("Things those are shot:");
         foreach (RaycastHit shotObject in shotObjects)
         {
+            if (shotObject.collider.transform.root.name == player.name)
+            {
+                continue;
+            }
             // Clowns are matched by their root object's name, not by component.
             int shotClownID = GetClownIdFromName(shotObject.collider.transform.root.name);
             print(shotObject.collider.transform + " " + shotObject.collider.transform.root.name);
@@ -245,6 +250,7 @@ public class CH_GameManager : MonoBehaviour
                 print("I hit " + shotObject.collider.name);
                 clowns[shotClownID].Die();
             }
+            break;
         }
         print("End of list");
 
@@ -511,5 +517,6 @@ public class CH_GameManager : MonoBehaviour
             bIsConnectedToInternet = true;
             print("Device is connected to internet.");
         }
+        www.Dispose();
     }
 }

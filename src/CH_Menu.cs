@@ -295,7 +295,7 @@ public class CH_Menu : A_UiBase {
 		GUI.Label(r, s, gsText);
 
 		Rect rButton = new Rect(0, Y(904), X(300,true), Y(168));
-		gsText.fontSize = FontSize(140);
+		gsButton.fontSize = FontSize(140);
 		rButton.x = Screen.width - X(40 * 2, true) - rButton.width * 2;
 		if (instructionCounter < 4)
 		if (GUI.Button(rButton, dzgNext.s, gsButton))

@@ -20,9 +20,10 @@ public class CH_MobileLook : MonoBehaviour {
 		// Only active with mobile controls.
 		if(!gm.IsGameMobile()){this.enabled = false;}
 		vPrevPos = Input.mousePosition;
-		// xRotation holds yaw and yRotation holds pitch, the reverse of the Euler axes.
+		// xRotation holds yaw and yRotation holds pitch, the reverse of the Euler axes. yRotation is
+		// the negated pitch in -180..180, as Update writes -yRotation.
 		xRotation = transform.localEulerAngles.y;
-		yRotation = transform.localEulerAngles.x;
+		yRotation = transform.localEulerAngles.x > 180f ? 360f - transform.localEulerAngles.x : -transform.localEulerAngles.x;
 	}
 
 	// Update is called once per frame

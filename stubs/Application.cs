@@ -82,8 +82,9 @@ namespace UnityEngine
     }
 
     // A real HTTP GET, to this machine only: the address's host is replaced by WWW_HOST. Unset,
-    // the request fails at once, as with no network. The request is done before the yield.
-    public class WWW
+    // the request fails at once, as with no network. The request is done before the yield, so
+    // Dispose has nothing left to release.
+    public class WWW : IDisposable
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(5) };
 
@@ -109,6 +110,10 @@ namespace UnityEngine
             {
                 error = e.Message;
             }
+        }
+
+        public void Dispose()
+        {
         }
     }
 }

@@ -77,18 +77,25 @@ public class GameTests : GameTest
         Run("wait 1.5");
         Assert.Equal(CH_Clown.State.ATTACKING, clown.state);
         float pitch = CH_Music.instance.audioSource.pitch;
+        gm.clowns[1].transform.position = new Vector3(0f, 0f, 8f);
         Assert.Contains("\"SHOOT\"", Run("click 1795 955", "screen"));
         Run("click 960 981", "wait 1");
         Assert.Equal(CH_Clown.State.DEAD_STANDING, clown.state);
+        Assert.Equal(CH_Clown.State.SITTING_IDLE, gm.clowns[1].state);
         Assert.False(gm.bIsPlayerDead);
         Assert.True(CH_Music.instance.audioSource.pitch < pitch);
     }
 
     [Fact]
-    public void ShootingAnInnocentClownLosesTheGame()
+    public void ShootingAnInnocentClownLosesTheGameButAWallStopsTheShot()
     {
         CH_GameManager gm = ToGame(true);
-        Run("click 1795 955", "click 960 981");
+        Transform player = Find<CH_Player>().transform;
+        player.localEulerAngles = new Vector3(0f, 71.57f, 0f);
+        Run("click 1795 955", "click 960 981", "wait 0.3");
+        Assert.Equal(CH_Clown.State.SITTING_IDLE, gm.clowns[2].state);
+        player.localEulerAngles = Vector3.zero;
+        Run("click 960 981");
         Assert.Equal(CH_Clown.State.DEAD_SITTING, gm.clowns[0].state);
         Assert.Contains("\"YOU ARE ONE OF THEM NOW!\"", Run("screen"));
         Run("click 960 540", "wait 0.1");

@@ -107,7 +107,7 @@ public class MenuTests : GameTest
         Assert.Contains("\"Oyna\"", Run("click 440 970", "wait 0.3", "key Escape", "screen"));
         Run("click 84 84");
         Assert.Equal("LanguageAndInput", Scene);
-        Assert.Contains("gsFlagTurkish", Run("click 639 819", "wait 0.3", "key Escape", "screen"));
+        Assert.Contains("[gsFlagTurkish] (420, 670, 500, 298)", Run("click 639 819", "wait 0.3", "key Escape", "screen"));
         Run("wait 0.3", "key Escape");
         Assert.True(EngineHost.bQuit);
     }

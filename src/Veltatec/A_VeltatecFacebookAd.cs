@@ -58,6 +58,7 @@ namespace Veltatec
                 bIsConnectedToInternet = true;
                 print("Device is connected to internet.");
             }
+            www.Dispose();
         }
 
         // Centers given rectangle horizontally, keeping other properties intact
