@@ -39,8 +39,7 @@ public class A_Language : MonoBehaviour
 
     void Awake()
     {
-        string langName = string.Empty;
-        langName = PlayerPrefs.GetString("Language", LanguageStringName(Language.TURKISH));
+        string langName = PlayerPrefs.GetString("Language", LanguageStringName(Language.TURKISH));
         print("PlayerPrefs language is " + langName);
         // An unrecognised saved string leaves the current language as it is.
         switch (langName)

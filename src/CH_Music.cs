@@ -13,9 +13,6 @@ public class CH_Music : MonoBehaviour {
 					DontDestroyOnLoad(_instance.gameObject);
 				}
 			}
-			if (_instance == null) {
-				return null;
-			}
 			return _instance;
 		}
 	}
