@@ -222,10 +222,9 @@ public class CH_GameManager : MonoBehaviour
         playerSoundManager.PlayShootSound();
 
         // Bang! Bam! A-ha-ha. Bang!
-        Ray bullet;
         // Ray normalises its direction, so the 100 only sets the facing. The ray starts at the
         // player's position.
-        bullet = new Ray(player.transform.position, player.transform.TransformDirection(0f, 0f, 100f));
+        Ray bullet = new Ray(player.transform.position, player.transform.TransformDirection(0f, 0f, 100f));
         // RaycastAll returns every collider within 10000 units in no fixed order; sorted nearest
         // first, the bullet passes the player's own collider and stops at the first other one.
         RaycastHit[] shotObjects =
@@ -347,12 +346,12 @@ public class CH_GameManager : MonoBehaviour
     // Destroy all keys but one prior to game.
     void DestroyAllKeysButOne()
     {
-        // The upper bound is excluded, so t is a valid index. With no keys, nothing is destroyed.
-        int t = Random.Range(0, keys.Length);
+        // The upper bound is excluded, so keptKey is a valid index. With no keys, nothing is destroyed.
+        int keptKey = Random.Range(0, keys.Length);
 
         for (int i = 0; i < keys.Length; i++)
         {
-            if (i != t)
+            if (i != keptKey)
             {
                 Destroy(keys[i].gameObject);
             }
