@@ -236,13 +236,14 @@ public class CH_GameManager : MonoBehaviour
         print("Things those are shot:");
         foreach (RaycastHit shotObject in shotObjects)
         {
-            if (shotObject.collider.transform.root.name == player.name)
+            string shotRootName = shotObject.collider.transform.root.name;
+            if (shotRootName == player.name)
             {
                 continue;
             }
             // Clowns are matched by their root object's name, not by component.
-            int shotClownID = GetClownIdFromName(shotObject.collider.transform.root.name);
-            print(shotObject.collider.transform + " " + shotObject.collider.transform.root.name);
+            int shotClownID = GetClownIdFromName(shotRootName);
+            print(shotObject.collider.transform + " " + shotRootName);
 
             if (shotClownID >= 0)
             {
